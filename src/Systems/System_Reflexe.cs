@@ -1,6 +1,5 @@
 using System;
 using GTA;
-using RealLifeMod.Utilities;
 
 namespace RealLifeMod.Systems
 {

@@ -1,6 +1,5 @@
 using System;
 using GTA;
-using RealLifeMod.Utilities;
 using GTA.Native;
 using System.Windows.Forms;
 
