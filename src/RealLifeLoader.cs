@@ -123,11 +123,12 @@ namespace RealLifeMod
 		}
 
 		/// <summary>
-		/// Unlike Tick, this does not check General_Settings_Mod_Enabled and loops over Systems
-		/// directly.
+		/// Like Tick, this does nothing while General_Settings_Mod_Enabled is off.
 		/// </summary>
 		internal void KeyDown(KeyEventArgs e)
 		{
+			if (!Config.General_Settings_Mod_Enabled) return;
+
 			if (Config.General_Settings_Debug_Enabled)
 			{
 				// In debug mode, the Y key clears the wanted level.
@@ -147,6 +148,8 @@ namespace RealLifeMod
 
 		internal void KeyUp(KeyEventArgs e)
 		{
+			if (!Config.General_Settings_Mod_Enabled) return;
+
 			foreach (RealLifeMod.Systems.System system in Systems)
 			{
 				RealLifeMod.Systems.System s = system as RealLifeMod.Systems.System;
