@@ -75,9 +75,9 @@ namespace RealLifeMod.Systems
 
 		public override void Tick(EventArgs e)
 		{
-			// Runs only when Reflexe_Enabled_While_Mission is false and no mission is active. The
-			// flag being true also stops this system.
-			if (Config.System_Reflexe_Enabled && (!Config.System_Reflexe_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			// Runs while Reflexe is enabled and either no mission is active or
+			// Reflexe_Enabled_While_Mission is on.
+			if (Config.System_Reflexe_Enabled && (Config.System_Reflexe_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 				this.isRunning = true;
 
@@ -92,14 +92,14 @@ namespace RealLifeMod.Systems
 
 		public override void KeyDown(KeyEventArgs e)
 		{
-			if (Config.System_Reflexe_Enabled && (!Config.System_Reflexe_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Reflexe_Enabled && (Config.System_Reflexe_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}
 
 		public override void KeyUp(KeyEventArgs e)
 		{
-			if (Config.System_Reflexe_Enabled && (!Config.System_Reflexe_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Reflexe_Enabled && (Config.System_Reflexe_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}
@@ -122,9 +122,7 @@ namespace RealLifeMod.Systems
 
 		public override void Tick(EventArgs e)
 		{
-			// Because of this gate, setting Felony_Enabled_While_Mission to true disables the
-			// system entirely, even outside missions.
-			if (Config.System_Felony_Enabled && (!Config.System_Felony_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Felony_Enabled && (Config.System_Felony_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 				this.isRunning = true;
 
@@ -191,14 +189,14 @@ namespace RealLifeMod.Systems
 
 		public override void KeyDown(KeyEventArgs e)
 		{
-			if (Config.System_Felony_Enabled && (!Config.System_Felony_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Felony_Enabled && (Config.System_Felony_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}
 
 		public override void KeyUp(KeyEventArgs e)
 		{
-			if (Config.System_Felony_Enabled && (!Config.System_Felony_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Felony_Enabled && (Config.System_Felony_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}
@@ -294,7 +292,7 @@ namespace RealLifeMod.Systems
 
 		public override void Tick(EventArgs e)
 		{
-			if (Config.System_Police_Enabled && (!Config.System_Police_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Police_Enabled && (Config.System_Police_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 				this.isRunning = true;
 
@@ -311,14 +309,14 @@ namespace RealLifeMod.Systems
 
 		public override void KeyDown(KeyEventArgs e)
 		{
-			if (Config.System_Police_Enabled && (!Config.System_Police_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Police_Enabled && (Config.System_Police_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}
 
 		public override void KeyUp(KeyEventArgs e)
 		{
-			if (Config.System_Police_Enabled && (!Config.System_Police_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Police_Enabled && (Config.System_Police_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}
@@ -460,7 +458,7 @@ namespace RealLifeMod.Systems
 
 		public override void Tick(EventArgs e)
 		{
-			if (Config.System_Reaction_Enabled && (!Config.System_Reaction_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Reaction_Enabled && (Config.System_Reaction_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 				// A wanted or unarmed player pauses reactions, but isRunning keeps its last value
 				// while paused.
@@ -504,14 +502,14 @@ namespace RealLifeMod.Systems
 
 		public override void KeyDown(KeyEventArgs e)
 		{
-			if (Config.System_Reaction_Enabled && (!Config.System_Reaction_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Reaction_Enabled && (Config.System_Reaction_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}
 
 		public override void KeyUp(KeyEventArgs e)
 		{
-			if (Config.System_Reaction_Enabled && (!Config.System_Reaction_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+			if (Config.System_Reaction_Enabled && (Config.System_Reaction_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
 			{
 			}
 		}

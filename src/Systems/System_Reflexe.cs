@@ -27,7 +27,7 @@ namespace RealLifeMod.Systems
         }
         public override void Tick(EventArgs e)
         {
-            if (Config.System_Reflexe_Enabled && (!Config.System_Reflexe_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+            if (Config.System_Reflexe_Enabled && (Config.System_Reflexe_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
             {
                 isRunning = true;
 
@@ -95,13 +95,13 @@ namespace RealLifeMod.Systems
         }
         public override void KeyDown(global::System.Windows.Forms.KeyEventArgs e)
         {
-            if (Config.System_Reflexe_Enabled && (!Config.System_Reflexe_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+            if (Config.System_Reflexe_Enabled && (Config.System_Reflexe_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
             {
             }
         }
         public override void KeyUp(global::System.Windows.Forms.KeyEventArgs e)
         {
-            if (Config.System_Reflexe_Enabled && (!Config.System_Reflexe_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+            if (Config.System_Reflexe_Enabled && (Config.System_Reflexe_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
             {
             }
         }

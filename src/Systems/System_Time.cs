@@ -18,7 +18,7 @@ namespace RealLifeMod.Systems
 
         public override void Tick(EventArgs e)
         {
-            if (Config.System_Time_Enabled && (!Config.System_Time_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+            if (Config.System_Time_Enabled && (Config.System_Time_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
             {
                 isRunning = true;
 
@@ -44,13 +44,13 @@ namespace RealLifeMod.Systems
 
         public override void KeyDown(KeyEventArgs e)
         {
-            if (Config.System_Time_Enabled && (!Config.System_Time_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+            if (Config.System_Time_Enabled && (Config.System_Time_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
             {
             }
         }
         public override void KeyUp(KeyEventArgs e)
         {
-            if (Config.System_Time_Enabled && (!Config.System_Time_Enabled_While_Mission && !NativeHelper.GET_MISSION_FLAG()))
+            if (Config.System_Time_Enabled && (Config.System_Time_Enabled_While_Mission || !NativeHelper.GET_MISSION_FLAG()))
             {
             }
         }
