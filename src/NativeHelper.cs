@@ -89,9 +89,6 @@ namespace RealLifeMod
 		}
 
 		public static List<long> COUNTRY_POLICE_VEHICLE_MODELS_LIST () {
-			// These values exceed int.MaxValue, so __VEHICLE_IS_POLICE_FORCE only matches them if
-			// vehicle.Model.Hash, when cast to long, yields the same positive value; a negative
-			// int hash cast to long will not equal them.
 			return new List<long>() {
 				(long) 2758042359,(long) 2515846680, (long) 4260343491
 			};
@@ -248,9 +245,8 @@ namespace RealLifeMod
 		}
 
 		public static bool __VEHICLE_IS_POLICE_FORCE ( Vehicle vehicle ) {
-			// Model.Hash is an int cast to long, so it keeps its sign; list entries written as
-			// large positive literals compare unequal to negative hashes of the same bits.
-			if ( NativeHelper.ALL_POLICE_VEHICLE_MODELS_LIST().Contains( (long) vehicle.Model.Hash ) ) {
+			// Model.Hash is a signed int; read as uint it gives the unsigned hash the lists hold.
+			if ( NativeHelper.ALL_POLICE_VEHICLE_MODELS_LIST().Contains( (long) (uint) vehicle.Model.Hash ) ) {
 				return true;
 			}
 			return false;
