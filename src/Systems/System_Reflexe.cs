@@ -41,7 +41,7 @@ namespace RealLifeMod.Systems
                 {
                     UpdateTimer = DateTime.Now;
 
-                    if (Game.Player.IsAlive && !Game.Player.Character.IsReloading)
+                    if (Game.Player.IsAlive && !Game.Player.Character.IsReloading && !NativeHelper.IS_PLAYER_BEING_ARRESTED(Game.Player, false))
                     {
                         if (Game.Player.Character.IsOnFoot)
                         {
