@@ -51,6 +51,7 @@ namespace RealLifeMod.Tests
 
       Assert.Equal(0, FelonyStars("", () => World.Peds[1].RelationshipGroup = (int)RelationshipGroupHash.CIVMALE));
       Assert.Equal(0, FelonyStars("", () => Answer(ClearSightInFront, false)));
+      Assert.Equal(0, FelonyStars(Set("System_Felony_Cops_View_Distance", 5)));
       Assert.Equal(2, FelonyStars("", () => Game.Player.WantedLevel = 2));
     }
 

@@ -149,7 +149,7 @@ namespace RealLifeMod.Systems
 									{
 										foreach (Ped ped in cops.ToArray())
 										{
-											if (NativeHelper.__PED_IS_POLICE_FORCE(ped))
+											if (NativeHelper.__PED_IS_POLICE_FORCE(ped) && ped.IsInRangeOf(Game.Player.Character.Position, Config.System_Felony_Cops_View_Distance))
 											{
 												if (NativeHelper.HAS_ENTITY_CLEAR_LOS_TO_ENTITY_IN_FRONT(ped, Game.Player.Character))
 												{
