@@ -321,7 +321,7 @@ namespace RealLifeMod
 		public static void _SET_WEATHER_TYPE_OVER_TIME( Weather weatherType, float time ) { Function.Call( (Hash) 0xFB5045B7C42B75BF, weatherType.ToString(), time ); }
 		public static void SET_RANDOM_WEATHER_TYPE() { Function.Call( (Hash) 0x8B05F884CF7E8020 ); }
 		public static void CLEAR_WEATHER_TYPE_PERSIST() { Function.Call( (Hash) 0xCCC39339BEF76CF5 ); }
-		public static float GET_GAME_TIMER() { return Function.Call<float>( (Hash) 0x9CD27B0045628463 ); }
+		public static int GET_GAME_TIMER() { return Function.Call<int>( (Hash) 0x9CD27B0045628463 ); }
 		public static float GET_FRAME_TIME() { return Function.Call<float>( (Hash) 0x15C40837039FFAF7 ); }
 		public static int GET_FRAME_COUNT() { return Function.Call<int>( (Hash) 0xFC8202EFC642E6F2 ); }
 		public static int GET_HASH_KEY( string key ) { return Function.Call<int>( (Hash) 0xD24D37CC275948CC, key ); }

@@ -148,7 +148,7 @@ namespace RealLifeMod.Tests
     }
 
     [Fact]
-    public void TimeScaleFollowsCoverShootingDriveByArrestAndSpecialAbility()
+    public void TimeScaleFollowsCoverShootingDriveByArrestSpecialAbilityAndMission()
     {
       Main mod = Start(Set("System_Reflexe_Aiming_On_Cover_Scale", 0.95), Set("System_Reflexe_Aiming_In_Vehicle_Scale", 0.9),
         Set("System_Reflexe_Death_Arrested_Scale", 0.85));
@@ -174,6 +174,10 @@ namespace RealLifeMod.Tests
       int written = TimeScales().Length;
       Run(mod, 100);
       Assert.Equal(written, TimeScales().Length);
+
+      Answer(MissionFlag, true);
+      Run(mod, 100);
+      Assert.Equal(1.0f, TimeScales().Last());
     }
 
     [Fact]

@@ -91,7 +91,16 @@ namespace RealLifeMod.Systems
                 }
             }
             else
+            {
+                // When the system stops, as when a mission starts, time is set back to normal once,
+                // so the game is not left in slow motion.
+                if (isRunning)
+                {
+                    timeCurrent = 1.0f;
+                    NativeHelper.SET_TIME_SCALE(timeCurrent);
+                }
                 isRunning = false;
+            }
         }
         public override void KeyDown(global::System.Windows.Forms.KeyEventArgs e)
         {
