@@ -29,7 +29,6 @@ namespace RealLifeMod
 		/// </summary>
 		internal RealLifeLoader()
 		{
-			Config = new Config_Main();
 			Config = Config_Main.Load();
 
 			Config.Save();
@@ -83,13 +82,11 @@ namespace RealLifeMod
 
 						foreach (RealLifeMod.Systems.System system in Systems)
 						{
-							RealLifeMod.Systems.System s = system as RealLifeMod.Systems.System;
-
-							s.Tick(e);
+							system.Tick(e);
 
 							// Status lines step down by 0.020 starting from 0.020. For example,
 							// the third system is drawn at y = 0.060.
-							s.printStatus(0.003f, 0.020f * ((float)counter + 1));
+							system.printStatus(0.003f, 0.020f * (counter + 1));
 
 							counter += 1;
 						}
@@ -113,9 +110,7 @@ namespace RealLifeMod
 					{
 						foreach (RealLifeMod.Systems.System system in Systems)
 						{
-							RealLifeMod.Systems.System s = system as RealLifeMod.Systems.System;
-
-							s.Tick(e);
+							system.Tick(e);
 						}
 					}
 				}
@@ -140,9 +135,7 @@ namespace RealLifeMod
 
 			foreach (RealLifeMod.Systems.System system in Systems)
 			{
-				RealLifeMod.Systems.System s = system as RealLifeMod.Systems.System;
-
-				s.KeyDown(e);
+				system.KeyDown(e);
 			}
 		}
 
@@ -152,9 +145,7 @@ namespace RealLifeMod
 
 			foreach (RealLifeMod.Systems.System system in Systems)
 			{
-				RealLifeMod.Systems.System s = system as RealLifeMod.Systems.System;
-
-				s.KeyUp(e);
+				system.KeyUp(e);
 			}
 		}
 
