@@ -135,36 +135,35 @@ namespace RealLifeMod
 		
 		/// <summary>
 		/// Maps the ped's relationship group hash to a reaction; any group not listed, including
-		/// groups added later, falls through to IGNORE. The ARREST groups include -1533126372, the
-		/// same value __PED_IS_POLICE_FORCE tests, so changing one without the other makes the two
+		/// groups added later, falls through to IGNORE. The ARREST groups include COP, the
+		/// same group __PED_IS_POLICE_FORCE tests, so changing one without the other makes the two
 		/// disagree.
 		/// </summary>
 		public static PedReactions __GET_PED_REACTION( Ped ped ) {
-			int grp = ped.RelationshipGroup;
-			switch ( grp ) {
-				case -1533126372:
-				case -472287501:
+			switch ( (RelationshipGroupHash) ped.RelationshipGroup ) {
+				case RelationshipGroupHash.COP:
+				case RelationshipGroupHash.ARMY:
 						return PedReactions.ARREST;
-				case -1337836896:
-				case -64182425:
-				case 45677184:
+				case RelationshipGroupHash.MEDIC:
+				case RelationshipGroupHash.FIREMAN:
+				case RelationshipGroupHash.CIVMALE:
 						return PedReactions.SCARED;
-				case -2065892691:
-				case -1467815081:
-				case -347613984:
-				case -183807561:
+				case RelationshipGroupHash.HATES_PLAYER:
+				case RelationshipGroupHash.PRIVATE_SECURITY:
+				case RelationshipGroupHash.AGGRESSIVE_INVESTIGATE:
+				case RelationshipGroupHash.SECURITY_GUARD:
 						return PedReactions.ATTACK;
-				case -1865950624:
-				case -1821475077:
-				case -1285976420:
-				case -1033021910:
-				case 296331235:
-				case 1166638144:
-				case 1782292358:
-				case 2017343592:
-				case 2037579709:
+				case RelationshipGroupHash.AMBIENT_GANG_LOST:
+				case RelationshipGroupHash.AMBIENT_GANG_SALVA:
+				case RelationshipGroupHash.AMBIENT_GANG_HILLBILLY:
+				case RelationshipGroupHash.AMBIENT_GANG_BALLAS:
+				case RelationshipGroupHash.AMBIENT_GANG_MEXICAN:
+				case RelationshipGroupHash.AMBIENT_GANG_FAMILY:
+				case RelationshipGroupHash.AMBIENT_GANG_WEICHENG:
+				case RelationshipGroupHash.AMBIENT_GANG_CULT:
+				case RelationshipGroupHash.AMBIENT_GANG_MARABUNTE:
 						return PedReactions.PISSED;
-				case 1191392768:
+				case RelationshipGroupHash.CIVFEMALE:
 						return PedReactions.PANIC;
 				default:
 						return PedReactions.IGNORE;
@@ -229,7 +228,7 @@ namespace RealLifeMod
 		}
 		
 		public static bool __PED_IS_POLICE_FORCE(Ped ped) {
-			if ( ped.RelationshipGroup == -1533126372 ) {
+			if ( ped.RelationshipGroup == (int) RelationshipGroupHash.COP ) {
 				return true;
 			}
 			return false;
