@@ -30,9 +30,6 @@ namespace RealLifeMod
     /// </summary>
     public Config_Main()
     {
-      string executableLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FOLDER);
-      string fullFilePath = Path.Combine(executableLocation, FILENAME);
-
       General_Settings_Mod_Enabled = true;
       General_Settings_Debug_Enabled = false;
       General_Settings_KMH_or_MPH = SpeedType.KMH;
@@ -459,7 +456,7 @@ namespace RealLifeMod
 
       if (File.Exists(fullFilePath))
       {
-        Config_Main config = new Config_Main();
+        Config_Main config;
         using (StreamReader readStream = new StreamReader(fullFilePath))
         {
           // XmlSerializer runs the parameterless constructor before filling fields, so elements

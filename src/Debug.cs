@@ -20,7 +20,7 @@ namespace RealLifeMod
 
       foreach (String line in strings)
       {
-        NativeHelper.__PRINT_TEXT_ON_SCREEN(line, Y, X + lineHeight * linePosition, Fonts.ARIAL, 0.3f, 0, 255, 255, 255, 255);
+        NativeHelper.__PRINT_TEXT_ON_SCREEN(line, X, Y + lineHeight * linePosition, Fonts.ARIAL, 0.3f, 0, 255, 255, 255, 255);
         linePosition++;
       }
     }

@@ -60,13 +60,13 @@ namespace RealLifeMod
 		/// </summary>
 		public static List<long> SPECIAL_POLICE_PED_MODELS_LIST () {
 			return new List<long>() {
-				(long) 3988550982, (long) 653289389, (long) PedHash.SWAT01SMY
+				3988550982, 653289389, (long) PedHash.SWAT01SMY
 			};
 		}
 
 		public static List<long> ARMY_PED_MODELS_LIST () {
 			return new List<long>() {
-				(long) PedHash.Marine01SMM, (long) PedHash.Marine01SMY,	(long) PedHash.Marine02SMM, (long) 1490458366,(long) 1925237458
+				(long) PedHash.Marine01SMM, (long) PedHash.Marine01SMY,	(long) PedHash.Marine02SMM, 1490458366,1925237458
 			};
 		}
 
@@ -90,13 +90,13 @@ namespace RealLifeMod
 
 		public static List<long> COUNTRY_POLICE_VEHICLE_MODELS_LIST () {
 			return new List<long>() {
-				(long) 2758042359,(long) 2515846680, (long) 4260343491
+				2758042359,2515846680, 4260343491
 			};
 		}
 
 		public static List<long> WINTER_POLICE_VEHICLE_MODELS_LIST () {
 			return new List<long>() {
-				(long) 456714581
+				456714581
 			};
 		}
 
@@ -114,10 +114,10 @@ namespace RealLifeMod
 		/// </summary>
 		public static void __PRINT_TEXT_ON_SCREEN( string text, float x, float y, Fonts font, float scale = 0.5f, int center = 0, int r = 255, int g = 255, int b = 255, int a = 255 ) {
 			Function.Call( (Hash) 0x66E0276CC5F6B9DA, (int) font );
-			Function.Call( (Hash) 0x07C837F9A01C34C9, (float) scale, (float) scale );
-			Function.Call( (Hash) 0xBE6B23FFA53FB442, (int) r, (int) g, (int) b, (int) a);//R,G,B,A
+			Function.Call( (Hash) 0x07C837F9A01C34C9, scale, scale );
+			Function.Call( (Hash) 0xBE6B23FFA53FB442, r, g, b, a);//R,G,B,A
 			Function.Call( (Hash) 0x63145D9C883A1A70, (float) 0, (float) 1 );
-			Function.Call( (Hash) 0xC02F4DBFB51D988B, (int) center );/// Center text
+			Function.Call( (Hash) 0xC02F4DBFB51D988B, center );/// Center text
 			
 			Function.Call( (Hash) 0x465C84BC39F1C351, 0, 0, 0, 0, 10);//shadow
 			Function.Call( (Hash) 0x441603240D202FA6, 1, 0, 0, 0, 50);//edge
@@ -245,7 +245,7 @@ namespace RealLifeMod
 
 		public static bool __VEHICLE_IS_POLICE_FORCE ( Vehicle vehicle ) {
 			// Model.Hash is a signed int; read as uint it gives the unsigned hash the lists hold.
-			if ( NativeHelper.ALL_POLICE_VEHICLE_MODELS_LIST().Contains( (long) (uint) vehicle.Model.Hash ) ) {
+			if ( NativeHelper.ALL_POLICE_VEHICLE_MODELS_LIST().Contains( (uint) vehicle.Model.Hash ) ) {
 				return true;
 			}
 			return false;

@@ -49,11 +49,11 @@ namespace RealLifeMod.Systems
 
 			if (isRunning)
 			{
-				status = this.GetType().Name.ToString() + " is running";
+				status = this.GetType().Name + " is running";
 			}
 			else
 			{
-				status = this.GetType().Name.ToString() + " is stopped";
+				status = this.GetType().Name + " is stopped";
 			}
 
 			NativeHelper.__PRINT_TEXT_ON_SCREEN(status, x, y, Fonts.ARIAL, 0.25f, 0, 255, 255, 255, 255);
@@ -325,7 +325,6 @@ namespace RealLifeMod.Systems
 		{
 			if (Game.Player.WantedLevel == 0)
 			{
-				Vector3 position = Game.Player.Character.Position;
 				float distance = Config.System_Police_Distance_Without_Cops;
 
 				if (!NativeHelper.__IS_COP_PED_IN_AREA(distance, Game.Player.Character, Main.SurroundingPeds))
